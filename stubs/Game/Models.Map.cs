@@ -1,0 +1,7 @@
+// Stand-in for the host: the game's types in Il2CppAssets.Scripts.Models.Map, with the fields that
+// the loaders in src/ write. Plain data; none of the game's logic is rebuilt.
+namespace Il2CppAssets.Scripts.Models.Map;
+
+public enum AreaType
+{
+}
