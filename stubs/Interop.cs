@@ -37,13 +37,13 @@ namespace Il2CppInterop.Runtime
 namespace Il2CppInterop.Runtime.InteropTypes.Arrays
 {
     /// <summary>
-    /// Fixed-length array of object references; positions start out null.
+    /// Fixed-length array; positions start out at their default.
     /// </summary>
-    public class Il2CppReferenceArray<T> where T : Il2CppObjectBase
+    public abstract class Il2CppArrayBase<T>
     {
-        readonly T[] items;
+        protected readonly T[] items;
 
-        public Il2CppReferenceArray(long length)
+        protected Il2CppArrayBase(long length)
         {
             items = new T[length];
         }
@@ -58,23 +58,22 @@ namespace Il2CppInterop.Runtime.InteropTypes.Arrays
     }
 
     /// <summary>
-    /// Fixed-length array of values, which a managed array converts into.
+    /// Array of object references; positions start out null.
     /// </summary>
-    public class Il2CppStructArray<T> where T : unmanaged
+    public class Il2CppReferenceArray<T> : Il2CppArrayBase<T> where T : Il2CppObjectBase
     {
-        readonly T[] items;
-
-        public Il2CppStructArray(long length)
+        public Il2CppReferenceArray(long length) : base(length)
         {
-            items = new T[length];
         }
+    }
 
-        public int Length => items.Length;
-
-        public T this[int index]
+    /// <summary>
+    /// Array of values, which a managed array converts into.
+    /// </summary>
+    public class Il2CppStructArray<T> : Il2CppArrayBase<T> where T : unmanaged
+    {
+        public Il2CppStructArray(long length) : base(length)
         {
-            get => items[index];
-            set => items[index] = value;
         }
 
         /// <summary>
@@ -93,23 +92,12 @@ namespace Il2CppInterop.Runtime.InteropTypes.Arrays
     }
 
     /// <summary>
-    /// Fixed-length array of strings; positions may hold null.
+    /// Array of strings; positions may hold null.
     /// </summary>
-    public class Il2CppStringArray
+    public class Il2CppStringArray : Il2CppArrayBase<string>
     {
-        readonly string[] items;
-
-        public Il2CppStringArray(long length)
+        public Il2CppStringArray(long length) : base(length)
         {
-            items = new string[length];
-        }
-
-        public int Length => items.Length;
-
-        public string this[int index]
-        {
-            get => items[index];
-            set => items[index] = value;
         }
     }
 }
