@@ -2,7 +2,6 @@
 // fields that the loaders in src/ write. Plain data; none of the game's logic is rebuilt.
 using Il2Cpp;
 using Il2CppAssets.Scripts.Models.Audio;
-using Il2CppAssets.Scripts.Models.Bloons;
 using Il2CppAssets.Scripts.Models.Effects;
 using Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions;
 using Il2CppAssets.Scripts.Models.Towers.Projectiles;

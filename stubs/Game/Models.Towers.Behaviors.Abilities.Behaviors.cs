@@ -3,7 +3,6 @@
 // loaders in src/ write. Plain data; none of the game's logic is rebuilt.
 using Il2CppAssets.Scripts.Models.Audio;
 using Il2CppAssets.Scripts.Models.Effects;
-using Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities;
 using Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack;
 using Il2CppAssets.Scripts.Utils;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;

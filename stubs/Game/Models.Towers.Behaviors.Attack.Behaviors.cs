@@ -1,7 +1,6 @@
 // Stand-in for the host: the game's types in
 // Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors, with the fields that the loaders
 // in src/ write. Plain data; none of the game's logic is rebuilt.
-using Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack;
 using Il2CppAssets.Scripts.Models.Towers.Filters;
 using Il2CppAssets.Scripts.Utils;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;

@@ -1,7 +1,5 @@
 // Stand-in for the host: the game's types in Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack,
 // with the fields that the loaders in src/ write. Plain data; none of the game's logic is rebuilt.
-using Il2CppAssets.Scripts.Models;
-using Il2CppAssets.Scripts.Models.Towers;
 using Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors;
 using Il2CppAssets.Scripts.Models.Towers.Weapons;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;

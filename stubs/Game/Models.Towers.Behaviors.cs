@@ -2,7 +2,6 @@
 // fields that the loaders in src/ write. Plain data; none of the game's logic is rebuilt.
 using Il2CppAssets.Scripts.Models.Audio;
 using Il2CppAssets.Scripts.Models.Effects;
-using Il2CppAssets.Scripts.Models.Towers;
 using Il2CppAssets.Scripts.Models.Towers.TowerFilters;
 using Il2CppAssets.Scripts.Utils;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;

@@ -2,12 +2,10 @@
 // Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors, with the fields that the loaders in
 // src/ write. Plain data; none of the game's logic is rebuilt.
 using Il2Cpp;
-using Il2CppAssets.Scripts.Models;
 using Il2CppAssets.Scripts.Models.Bloons;
 using Il2CppAssets.Scripts.Models.Effects;
 using Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions;
 using Il2CppAssets.Scripts.Models.Towers.Filters;
-using Il2CppAssets.Scripts.Models.Towers.Projectiles;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
 
 namespace Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors;
