@@ -137,8 +137,9 @@ namespace Loaders.Tests
             writer.Write(slot);
             foreach (string type in plan.Containers)
             {
-                writer.Write(Batch(type).Count);
-                foreach (Node node in Batch(type))
+                List<Node> batch = Batch(type);
+                writer.Write(batch.Count);
+                foreach (Node node in batch)
                 {
                     WriteContainer(writer, node);
                 }
@@ -154,7 +155,11 @@ namespace Loaders.Tests
                 writer.Write(start);
                 writer.Write(batch.Count);
                 start += batch.Count;
-                foreach (string level in batch.Count == 0 ? new string[0] : Chains[type])
+                if (batch.Count == 0)
+                {
+                    continue;
+                }
+                foreach (string level in Chains[type])
                 {
                     foreach (Node node in batch)
                     {
@@ -164,8 +169,9 @@ namespace Loaders.Tests
             }
             foreach (string type in plan.Containers.Where(type => type.EndsWith("[]") || type == "List"))
             {
-                writer.Write(Batch(type).Count);
-                foreach (Node node in Batch(type))
+                List<Node> batch = Batch(type);
+                writer.Write(batch.Count);
+                foreach (Node node in batch)
                 {
                     writer.Write(node.Slot);
                     foreach (object? item in node.Items)
