@@ -1,5 +1,6 @@
 using System;
 using Il2CppAssets.Scripts.Models.Audio;
+using Il2CppAssets.Scripts.Models.GenericBehaviors;
 using Il2CppAssets.Scripts.Models.Map;
 using Il2CppAssets.Scripts.Models.Towers;
 using Il2CppAssets.Scripts.Models.Towers.Behaviors;
@@ -151,6 +152,22 @@ namespace Loaders.Tests
             Assert.Equal("Display", tower.display.guidRef);
             Assert.Equal("Icon", tower.icon.guidRef);
             Assert.Equal("Sound", ((SoundModel)tower.behaviors[0]).assetId.guidRef);
+        }
+
+        [Theory]
+        [InlineData("Desperado")]
+        [InlineData("SuperMonkeyBeacon")]
+        [InlineData("TechBotPrime")]
+        public void DisplayCategoryTakesTwoBytes(string loader)
+        {
+            TowerStream stream = Tower(loader);
+            Node display = stream.Add("DisplayModel").Set("display", "Display").Set("delayedReveal", 0.5f)
+                .Set("category", 2).Set("isAnimationPaused", true).Set("lockDisplayDelayModification", true);
+            stream.Root.Set("behaviors", stream.Add("Model[]", display));
+
+            var loaded = (DisplayModel)Harness.Load(loader, stream).behaviors[0];
+
+            Assert.Equal((0.5f, (DisplayCategory)2, true, true), (loaded.delayedReveal, loaded.category, loaded.isAnimationPaused, loaded.lockDisplayDelayModification));
         }
 
         [Theory]

@@ -40,7 +40,8 @@ namespace Loaders.Tests
     {
         /// <summary>
         /// The fields each inheritance level reads, in stream order, as name:kind with i an int, f a
-        /// float, b a bool, n a nullable string (flag first), s a plain string and r a table slot.
+        /// float, h a two-byte unsigned int, b a bool, n a nullable string (flag first), s a plain
+        /// string and r a table slot.
         /// </summary>
         static readonly Dictionary<string, string> Levels = new Dictionary<string, string>
         {
@@ -51,6 +52,7 @@ namespace Loaders.Tests
             ["CircleFootprintModel"] = "radius:f",
             ["UpgradePathModel"] = "tower:n upgrade:n",
             ["SoundModel"] = "assetId:s",
+            ["DisplayModel"] = "display:s layer:i offsetX:f offsetY:f offsetZ:f scale:f ignoreRotation:b animationChanges:r delayedReveal:f category:h isAnimationPaused:b lockDisplayDelayModification:b",
             ["WeaponModel"] = "animation:i animationOffset:f emission:r ejectX:f ejectY:f ejectZ:f projectile:r fireWithoutTarget:b fireBetweenRounds:b behaviors:r rate:f useAttackPosition:b startInCooldown:b customStartCooldown:f animateOnMainAttack:b storeTargetOnAnimationStart:b isStunned:b modelName:n",
             ["EmissionModel"] = "behaviors:r",
             ["ArcEmissionModel"] = "angle:f offset:f useProjectileRotation:b useAirUnitRotation:b Count:i",
@@ -67,6 +69,7 @@ namespace Loaders.Tests
             ["CircleFootprintModel"] = new[] { "Model", "FootprintModel", "CircleFootprintModel" },
             ["UpgradePathModel"] = new[] { "Model", "UpgradePathModel" },
             ["SoundModel"] = new[] { "Model", "SoundModel" },
+            ["DisplayModel"] = new[] { "Model", "DisplayModel" },
             ["WeaponModel"] = new[] { "Model", "WeaponModel" },
             ["RandomArcEmissionModel"] = new[] { "Model", "EmissionModel", "ArcEmissionModel", "RandomArcEmissionModel" },
         };
@@ -247,6 +250,9 @@ namespace Loaders.Tests
                         break;
                     case 'f':
                         writer.Write((float)(value ?? 0f));
+                        break;
+                    case 'h':
+                        writer.Write((ushort)(int)(value ?? 0));
                         break;
                     case 'b':
                         writer.Write((bool)(value ?? false));
