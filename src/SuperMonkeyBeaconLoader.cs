@@ -68,12 +68,12 @@ namespace UltimateCrosspathing.Loaders
                 int m = this.br.ReadInt32();
                 // The cast throws if the slot holds a different array type. That is the usual
                 // symptom of creation order and stream order drifting apart.
-                Il2CppReferenceArray<T> a = (Il2CppReferenceArray<T>)((object[])this.m)[m];
+                Il2CppReferenceArray<T> a = (Il2CppReferenceArray<T>)this.m[m];
                 for (int j = 0; j < a.Length; ++j)
                 {
                     // Each element is cast to T. Index 0 gives null, and a slot holding an object
                     // that is not a T throws here.
-                    a[j] = (T)((object[])this.m)[this.br.ReadInt32()];
+                    a[j] = (T)this.m[this.br.ReadInt32()];
                 }
             }
         }
@@ -89,12 +89,12 @@ namespace UltimateCrosspathing.Loaders
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
                 int m = this.br.ReadInt32();
-                Il2CppSystem.Collections.Generic.List<T> a = (Il2CppSystem.Collections.Generic.List<T>)((object[])this.m)[m];
+                Il2CppSystem.Collections.Generic.List<T> a = (Il2CppSystem.Collections.Generic.List<T>)this.m[m];
 
                 // Capacity is read again on every pass. The loop depends on it staying at its
                 // creation value while the list fills up to that size.
                 for (int j = 0; j < a.Capacity; ++j)
-                    a.Add((T)((object[])this.m)[this.br.ReadInt32()]);
+                    a.Add((T)this.m[this.br.ReadInt32()]);
             }
         }
 
@@ -109,7 +109,7 @@ namespace UltimateCrosspathing.Loaders
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
                 int m = this.br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)((object[])this.m)[m];
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)this.m[m];
 
                 // The entry count is read per dictionary and counted down, so a count of zero or
                 // less reads no pairs.
@@ -117,7 +117,7 @@ namespace UltimateCrosspathing.Loaders
                 {
                     string key = this.br.ReadString();
                     int val = this.br.ReadInt32();
-                    d[key] = (T)((object[])this.m)[val];
+                    d[key] = (T)this.m[val];
                 }
             }
         }
@@ -133,12 +133,12 @@ namespace UltimateCrosspathing.Loaders
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
                 int m = this.br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)((object[])this.m)[m];
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)this.m[m];
 
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
                     int val = this.br.ReadInt32();
-                    T mdl = (T)((object[])this.m)[val];
+                    T mdl = (T)this.m[val];
                     d[mdl.name] = mdl;
                 }
             }
@@ -154,13 +154,13 @@ namespace UltimateCrosspathing.Loaders
             {
                 int m = this.br.ReadInt32();
                 Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> d = 
-                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)((object[])this.m)[m];
+                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)this.m[m];
 
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
                     string key = this.br.ReadString();
                     int val = this.br.ReadInt32();
-                    d[key] = (T)((object[])this.m)[val];
+                    d[key] = (T)this.m[val];
                 }
             }
         }
@@ -175,12 +175,12 @@ namespace UltimateCrosspathing.Loaders
             {
                 int m = this.br.ReadInt32();
                 Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> d = 
-                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)((object[])this.m)[m];
+                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)this.m[m];
 
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
                     int val = this.br.ReadInt32();
-                    T mdl = (T)((object[])this.m)[val];
+                    T mdl = (T)this.m[val];
                     d[mdl.name] = mdl;
                 }
             }
@@ -202,7 +202,7 @@ namespace UltimateCrosspathing.Loaders
                 Il2CppStructArray<int> arr = new Il2CppStructArray<int>(len);
                 for (int j = 0; j < arr.Length; ++j)
                     arr[j] = this.br.ReadInt32();
-                ((object[])this.m)[this.mIndex++] = arr;
+                this.m[this.mIndex++] = arr;
             }
         }
 
@@ -220,7 +220,7 @@ namespace UltimateCrosspathing.Loaders
                 Il2CppStringArray arr = new Il2CppStringArray(len);
                 for (int j = 0; j < arr.Length; ++j)
                     arr[j] = this.br.ReadBoolean() ? null : this.br.ReadString();
-                ((object[])this.m)[this.mIndex++] = arr;
+                this.m[this.mIndex++] = arr;
             }
         }
 
@@ -244,7 +244,7 @@ namespace UltimateCrosspathing.Loaders
                         isActionable = this.br.ReadBoolean(),
                     };
                 }
-                ((object[])this.m)[this.mIndex++] = arr;
+                this.m[this.mIndex++] = arr;
             }
         }
 
@@ -262,7 +262,7 @@ namespace UltimateCrosspathing.Loaders
                 Il2CppAssets.Scripts.Models.Map.AreaType[] arr = new Il2CppAssets.Scripts.Models.Map.AreaType[len];
                 for (int j = 0; j < arr.Length; ++j)
                     arr[j] = (Il2CppAssets.Scripts.Models.Map.AreaType)this.br.ReadInt32();
-                ((object[])this.m)[this.mIndex++] = arr;
+                this.m[this.mIndex++] = arr;
             }
         }
 
@@ -274,7 +274,7 @@ namespace UltimateCrosspathing.Loaders
         private void CreateArraySet<T>() where T : Il2CppObjectBase 
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
-                ((object[])this.m)[this.mIndex++] = new Il2CppReferenceArray<T>(this.br.ReadInt32());
+                this.m[this.mIndex++] = new Il2CppReferenceArray<T>(this.br.ReadInt32());
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace UltimateCrosspathing.Loaders
         private void CreateListSet<T>() where T : Il2CppObjectBase
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
-                ((object[])this.m)[this.mIndex++] = new Il2CppSystem.Collections.Generic.List<T>(this.br.ReadInt32());
+                this.m[this.mIndex++] = new Il2CppSystem.Collections.Generic.List<T>(this.br.ReadInt32());
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace UltimateCrosspathing.Loaders
         private void CreateDictionarySet<K, T>()
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
-                ((object[])this.m)[this.mIndex++] = new Il2CppSystem.Collections.Generic.Dictionary<K, T>(this.br.ReadInt32());
+                this.m[this.mIndex++] = new Il2CppSystem.Collections.Generic.Dictionary<K, T>(this.br.ReadInt32());
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace UltimateCrosspathing.Loaders
         private void CreateSerializableDictionarySet<K, T>()
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
-                ((object[])this.m)[this.mIndex++] = new Il2CppNinjaKiwi.Common.SerializableDictionary<K, T>(this.br.ReadInt32());
+                this.m[this.mIndex++] = new Il2CppNinjaKiwi.Common.SerializableDictionary<K, T>(this.br.ReadInt32());
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace UltimateCrosspathing.Loaders
             int c = this.br.ReadInt32();
             Il2CppSystem.Type t = Il2CppInterop.Runtime.Il2CppType.Of<T>();
             for (int i = 0; i < c; ++i)
-                ((object[])this.m)[this.mIndex++] = Il2CppSystem.Runtime.Serialization.FormatterServices.GetUninitializedObject(t).Cast<T>();
+                this.m[this.mIndex++] = Il2CppSystem.Runtime.Serialization.FormatterServices.GetUninitializedObject(t).Cast<T>();
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace UltimateCrosspathing.Loaders
             for (int i = 0; i < c; ++i)
             {
                 T o = Il2CppSystem.Runtime.Serialization.FormatterServices.GetUninitializedObject(t).Cast<T>();
-                ((object[])this.m)[this.mIndex++] = o;
+                this.m[this.mIndex++] = o;
             }
         }
 
@@ -345,7 +345,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Entities.EntityModel o = (Il2CppAssets.Scripts.Models.Entities.EntityModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Entities.EntityModel o = (Il2CppAssets.Scripts.Models.Entities.EntityModel)this.m[i + start];
                 // Nullable string: a true flag means null and no string follows.
                 o.baseId = this.br.ReadBoolean() ? null : this.br.ReadString();
                 // The display string has no null flag and is turned into a prefab reference
@@ -354,7 +354,7 @@ namespace UltimateCrosspathing.Loaders
                 // The behaviors array in this slot is still all nulls at this point. The LinkArray
                 // pass fills that same array object later, so the entity sees the elements once
                 // linking is done.
-                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])this.m)[this.br.ReadInt32()];
+                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)this.m[this.br.ReadInt32()];
                 o.radius = this.br.ReadSingle();
             }
         }
@@ -368,12 +368,12 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Model o = (Il2CppAssets.Scripts.Models.Model)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Model o = (Il2CppAssets.Scripts.Models.Model)this.m[i + start];
                 o.runtimeTypeIndex = this.br.ReadInt32();
                 o.isTower = this.br.ReadBoolean();
                 // childDependants refers to a list slot filled later by LinkList; index 0 leaves
                 // it null.
-                o.childDependants = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.Model>)((object[])this.m)[this.br.ReadInt32()];
+                o.childDependants = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.Model>)this.m[this.br.ReadInt32()];
                 // Names go through string.Intern, so equal names read for many models resolve to a
                 // single managed string instance.
                 o._name = this.br.ReadBoolean() ? null : string.Intern(this.br.ReadString());
@@ -392,7 +392,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.TowerModel o = (Il2CppAssets.Scripts.Models.Towers.TowerModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.TowerModel o = (Il2CppAssets.Scripts.Models.Towers.TowerModel)this.m[i + start];
                 o.cost = this.br.ReadSingle();
                 o.range = this.br.ReadSingle();
                 o.ignoreBlockers = this.br.ReadBoolean();
@@ -400,7 +400,7 @@ namespace UltimateCrosspathing.Loaders
                 o.tier = this.br.ReadInt32();
                 // tiers refers to an int array already filled in the creation pass, so its values
                 // are present as soon as this runs.
-                o.tiers = (Il2CppStructArray<int>)((object[])this.m)[this.br.ReadInt32()];
+                o.tiers = (Il2CppStructArray<int>)this.m[this.br.ReadInt32()];
                 // towerSet is a raw int cast to the enum without validation.
                 o.towerSet = (Il2CppAssets.Scripts.Models.TowerSets.TowerSet)this.br.ReadInt32();
                 o.towerTheme = this.br.ReadBoolean() ? null : this.br.ReadString();
@@ -413,14 +413,14 @@ namespace UltimateCrosspathing.Loaders
                 // The slot holds a managed AreaType[]. It is cast to that type first and then
                 // converted to the Il2Cpp struct array that areaTypes expects.
                 o.areaTypes = (Il2CppStructArray<Il2CppAssets.Scripts.Models.Map.AreaType>)
-                    (Il2CppAssets.Scripts.Models.Map.AreaType[])((object[])this.m)[this.br.ReadInt32()];
+                    (Il2CppAssets.Scripts.Models.Map.AreaType[])this.m[this.br.ReadInt32()];
                 // mods refers to an ApplyModModel array. Load creates no ApplyModModel records, so
                 // the only elements the link pass can place there are nulls.
-                o.mods = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Mods.ApplyModModel>)((object[])this.m)[this.br.ReadInt32()];
+                o.mods = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Mods.ApplyModModel>)this.m[this.br.ReadInt32()];
                 o.ignoreTowerForSelection = this.br.ReadBoolean();
                 // footprint is cast to the FootprintModel base, so any footprint subclass fits;
                 // the only footprint records Load creates are CircleFootprintModel.
-                o.footprint = (Il2CppAssets.Scripts.Models.Towers.Behaviors.FootprintModel)((object[])this.m)[this.br.ReadInt32()];
+                o.footprint = (Il2CppAssets.Scripts.Models.Towers.Behaviors.FootprintModel)this.m[this.br.ReadInt32()];
                 o.dontDisplayUpgrades = this.br.ReadBoolean();
                 o.emoteSpriteSmall = BTD_Mod_Helper.Api.ModContent.CreateSpriteReference(this.br.ReadString());
                 o.emoteSpriteLarge = BTD_Mod_Helper.Api.ModContent.CreateSpriteReference(this.br.ReadString());
@@ -430,14 +430,14 @@ namespace UltimateCrosspathing.Loaders
                 // upgrades refers to an UpgradePathModel array that is linked later, while
                 // paragonUpgrade a few reads below refers directly to a record, where 0 gives
                 // null.
-                o.upgrades = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel>)((object[])this.m)[this.br.ReadInt32()];
+                o.upgrades = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel>)this.m[this.br.ReadInt32()];
                 // appliedUpgrades refers to a string array already filled by Read_a_String_Array,
                 // including any null entries.
-                o.appliedUpgrades = (Il2CppStringArray)((object[])this.m)[this.br.ReadInt32()];
+                o.appliedUpgrades = (Il2CppStringArray)this.m[this.br.ReadInt32()];
                 // targetTypes refers to a TargetType array that was built complete in the creation
                 // pass.
-                o.targetTypes = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.TargetType>)((object[])this.m)[this.br.ReadInt32()];
-                o.paragonUpgrade = (Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel)((object[])this.m)[this.br.ReadInt32()];
+                o.targetTypes = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.TargetType>)this.m[this.br.ReadInt32()];
+                o.paragonUpgrade = (Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel)this.m[this.br.ReadInt32()];
                 o.isSubTower = this.br.ReadBoolean();
                 o.isBakable = this.br.ReadBoolean();
                 o.powerName = this.br.ReadBoolean() ? null : this.br.ReadString();
@@ -479,7 +479,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.FootprintModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.FootprintModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.FootprintModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.FootprintModel)this.m[i + start];
                 o.doesntBlockTowerPlacement = this.br.ReadBoolean();
                 o.ignoresPlacementCheck = this.br.ReadBoolean();
                 o.ignoresTowerOverlap = this.br.ReadBoolean();
@@ -496,7 +496,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.TowerBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.TowerBehaviorModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.TowerBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.TowerBehaviorModel)this.m[i + start];
             }
         }
 
@@ -509,7 +509,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.EntityBehaviorModel o = (Il2CppAssets.Scripts.Models.EntityBehaviorModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.EntityBehaviorModel o = (Il2CppAssets.Scripts.Models.EntityBehaviorModel)this.m[i + start];
             }
         }
 
@@ -522,7 +522,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_FootprintModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CircleFootprintModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CircleFootprintModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CircleFootprintModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CircleFootprintModel)this.m[i + start];
                 o.radius = this.br.ReadSingle();
             }
         }
@@ -536,7 +536,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel o = (Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel o = (Il2CppAssets.Scripts.Models.Towers.Upgrades.UpgradePathModel)this.m[i + start];
                 o.tower = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.upgrade = this.br.ReadBoolean() ? null : this.br.ReadString();
             }
@@ -551,8 +551,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnMonkeyMoneyActivatedModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnMonkeyMoneyActivatedModel)((object[])this.m)[i + start];
-                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnMonkeyMoneyActivatedModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnMonkeyMoneyActivatedModel)this.m[i + start];
+                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -564,7 +564,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Audio.SoundModel o = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Audio.SoundModel o = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[i + start];
                 o.assetId = BTD_Mod_Helper.Api.ModContent.CreateAudioClipReference(this.br.ReadString());
             }
         }
@@ -577,7 +577,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.PowerProTowerModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.PowerProTowerModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.PowerProTowerModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.PowerProTowerModel)this.m[i + start];
                 o.powerId = this.br.ReadBoolean() ? null : this.br.ReadString();
             }
         }
@@ -592,8 +592,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnSellModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnSellModel)((object[])this.m)[i + start];
-                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnSellModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnSellModel)this.m[i + start];
+                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -606,7 +606,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Effects.EffectModel o = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Effects.EffectModel o = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[i + start];
                 o.assetId = BTD_Mod_Helper.Api.ModContent.CreatePrefabReference(this.br.ReadString());
                 o.scale = this.br.ReadSingle();
                 o.lifespan = this.br.ReadSingle();
@@ -629,8 +629,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnPlaceModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnPlaceModel)((object[])this.m)[i + start];
-                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnPlaceModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnPlaceModel)this.m[i + start];
+                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[this.br.ReadInt32()];
                 o.createOnAirUnit = this.br.ReadBoolean();
             }
         }
@@ -644,7 +644,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.PlayAnimationIndexModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.PlayAnimationIndexModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.PlayAnimationIndexModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.PlayAnimationIndexModel)this.m[i + start];
                 o.placeAnimation = this.br.ReadInt32();
                 o.upgradeAnimation = this.br.ReadInt32();
             }
@@ -659,19 +659,19 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnTowerPlaceModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnTowerPlaceModel)((object[])this.m)[i + start];
-                o.sound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.waterSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.waterSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.heroSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.heroSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.reactSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.reactSoundAlt1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.reactSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.reactSoundAlt2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.reactSound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.reactSoundAlt3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnTowerPlaceModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnTowerPlaceModel)this.m[i + start];
+                o.sound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.waterSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.waterSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.heroSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.heroSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.reactSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.reactSoundAlt1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.reactSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.reactSoundAlt2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.reactSound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.reactSoundAlt3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
                 o.towerType1 = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.towerSkin1 = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.towerType2 = this.br.ReadBoolean() ? null : this.br.ReadString();
@@ -690,8 +690,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnSellModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnSellModel)((object[])this.m)[i + start];
-                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnSellModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnSellModel)this.m[i + start];
+                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -704,8 +704,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnUpgradeModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnUpgradeModel)((object[])this.m)[i + start];
-                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnUpgradeModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateEffectOnUpgradeModel)this.m[i + start];
+                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[this.br.ReadInt32()];
                 o.createOnAirUnit = this.br.ReadBoolean();
             }
         }
@@ -718,16 +718,16 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnUpgradeModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnUpgradeModel)((object[])this.m)[i + start];
-                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound4 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound5 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound6 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound7 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound8 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnUpgradeModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.CreateSoundOnUpgradeModel)this.m[i + start];
+                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound4 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound5 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound6 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound7 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound8 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -746,14 +746,14 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo cooldown = t.GetField("cooldown", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityModel)this.m[i + start];
                 o.modelName = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.displayName = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.description = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.icon = BTD_Mod_Helper.Api.ModContent.CreateSpriteReference(this.br.ReadString());
                 // behaviors is the ability's own Model array, linked in the final pass like the
                 // tower's.
-                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])this.m)[this.br.ReadInt32()];
+                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)this.m[this.br.ReadInt32()];
                 o.activateOnPreLeak = this.br.ReadBoolean();
                 o.activateOnLeak = this.br.ReadBoolean();
                 // addedViaUpgrade is a nullable string, not a slot reference.
@@ -795,7 +795,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityBehaviorModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.AbilityBehaviorModel)this.m[i + start];
             }
         }
 
@@ -810,10 +810,10 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo lifespan = t.GetField("lifespan", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.ActivateAttackModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.ActivateAttackModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.ActivateAttackModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.ActivateAttackModel)this.m[i + start];
                 // attacks is an AttackModel array linked in the final pass; until then every
                 // element is null.
-                o.attacks = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackModel>)((object[])this.m)[this.br.ReadInt32()];
+                o.attacks = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackModel>)this.m[this.br.ReadInt32()];
                 o.processOnActivate = this.br.ReadBoolean();
                 o.cancelIfNoTargets = this.br.ReadBoolean();
                 o.turnOffExisting = this.br.ReadBoolean();
@@ -835,13 +835,13 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackModel)((object[])this.m)[i + start];
-                o.weapons = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponModel>)((object[])this.m)[this.br.ReadInt32()];
-                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackModel)this.m[i + start];
+                o.weapons = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponModel>)this.m[this.br.ReadInt32()];
+                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)this.m[this.br.ReadInt32()];
                 o.range = this.br.ReadSingle();
                 // targetProvider is cast to TargetSupplierModel, so any of the
                 // Target*PrioCamoModel records fit; other behavior types throw.
-                o.targetProvider = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetSupplierModel)((object[])this.m)[this.br.ReadInt32()];
+                o.targetProvider = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetSupplierModel)this.m[this.br.ReadInt32()];
                 o.offsetX = this.br.ReadSingle();
                 o.offsetY = this.br.ReadSingle();
                 o.offsetZ = this.br.ReadSingle();
@@ -871,20 +871,20 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo customStartCooldown = t.GetField("customStartCooldown", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponModel)this.m[i + start];
                 o.animation = this.br.ReadInt32();
                 animationOffset.SetValue(o, this.br.ReadSingle().ToIl2Cpp());
                 // emission refers to an EmissionModel record such as SingleEmissionModel or
                 // RandomArcEmissionModel.
-                o.emission = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionModel)((object[])this.m)[this.br.ReadInt32()];
+                o.emission = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionModel)this.m[this.br.ReadInt32()];
                 o.ejectX = this.br.ReadSingle();
                 o.ejectY = this.br.ReadSingle();
                 o.ejectZ = this.br.ReadSingle();
                 // projectile refers directly to a ProjectileModel record.
-                o.projectile = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileModel)((object[])this.m)[this.br.ReadInt32()];
+                o.projectile = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileModel)this.m[this.br.ReadInt32()];
                 o.fireWithoutTarget = this.br.ReadBoolean();
                 o.fireBetweenRounds = this.br.ReadBoolean();
-                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])this.m)[this.br.ReadInt32()];
+                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)this.m[this.br.ReadInt32()];
                 rate.SetValue(o, this.br.ReadSingle().ToIl2Cpp());
                 o.useAttackPosition = this.br.ReadBoolean();
                 o.startInCooldown = this.br.ReadBoolean();
@@ -906,8 +906,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionModel)((object[])this.m)[i + start];
-                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionBehaviorModel>)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionModel)this.m[i + start];
+                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.EmissionBehaviorModel>)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -919,7 +919,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EmissionModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.SingleEmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.SingleEmissionModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.SingleEmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.SingleEmissionModel)this.m[i + start];
             }
         }
 
@@ -934,7 +934,7 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo checkCollisionInterval = t.GetField("checkCollisionInterval", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileModel)this.m[i + start];
                 o.display = BTD_Mod_Helper.Api.ModContent.CreatePrefabReference(this.br.ReadString());
                 o.id = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.maxPierce = this.br.ReadSingle();
@@ -946,9 +946,9 @@ namespace UltimateCrosspathing.Loaders
                 // filters and behaviors are array slots filled in the link pass, while
                 // collisionPasses two reads below refers to an int array already filled in the
                 // creation pass.
-                o.filters = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel>)((object[])this.m)[this.br.ReadInt32()];
-                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])this.m)[this.br.ReadInt32()];
-                o.collisionPasses = (Il2CppStructArray<int>)((object[])this.m)[this.br.ReadInt32()];
+                o.filters = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel>)this.m[this.br.ReadInt32()];
+                o.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)this.m[this.br.ReadInt32()];
+                o.collisionPasses = (Il2CppStructArray<int>)this.m[this.br.ReadInt32()];
                 o.canCollideWithBloons = this.br.ReadBoolean();
                 o.radius = this.br.ReadSingle();
                 o.vsBlockerRadius = this.br.ReadSingle();
@@ -959,7 +959,7 @@ namespace UltimateCrosspathing.Loaders
                 o.ignorePierceExhaustion = this.br.ReadBoolean();
                 o.saveId = this.br.ReadBoolean() ? null : this.br.ReadString();
                 // displayModel refers directly to a DisplayModel record.
-                o.displayModel = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayModel)((object[])this.m)[this.br.ReadInt32()];
+                o.displayModel = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayModel)this.m[this.br.ReadInt32()];
                 o.cantCreateSubProjectiles = this.br.ReadBoolean();
             }
         }
@@ -973,7 +973,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorModel)this.m[i + start];
                 o.collisionPass = this.br.ReadInt32();
             }
         }
@@ -987,7 +987,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_ProjectileBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageModel)this.m[i + start];
                 o.damage = this.br.ReadSingle();
                 o.maxDamage = this.br.ReadSingle();
                 o.distributeToChildren = this.br.ReadBoolean();
@@ -1012,11 +1012,11 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo lifespan = t.GetField("lifespan", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.AgeModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.AgeModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.AgeModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.AgeModel)this.m[i + start];
                 o.rounds = this.br.ReadInt32();
                 o.useRoundTime = this.br.ReadBoolean();
                 lifespan.SetValue(o, this.br.ReadSingle().ToIl2Cpp());
-                o.endOfRoundClearBypassModel = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.EndOfRoundClearBypassModel)((object[])this.m)[this.br.ReadInt32()];
+                o.endOfRoundClearBypassModel = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.EndOfRoundClearBypassModel)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -1025,7 +1025,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayModel o = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayModel o = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayModel)this.m[i + start];
                 o.display = BTD_Mod_Helper.Api.ModContent.CreatePrefabReference(this.br.ReadString());
                 o.layer = this.br.ReadInt32();
                 // C# evaluates constructor arguments left to right, so the three floats are x, y
@@ -1035,7 +1035,7 @@ namespace UltimateCrosspathing.Loaders
                 o.ignoreRotation = this.br.ReadBoolean();
                 // animationChanges is cast to a list of AnimationChange. Load creates only Model
                 // lists, so this index must resolve to a null slot for the cast to pass.
-                o.animationChanges = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.GenericBehaviors.AnimationChange>)((object[])this.m)[this.br.ReadInt32()];
+                o.animationChanges = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.GenericBehaviors.AnimationChange>)this.m[this.br.ReadInt32()];
                 o.delayedReveal = this.br.ReadSingle();
                 // category is stored as two bytes and widened to int before the enum cast.
                 o.category = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayCategory)(int)this.br.ReadUInt16();
@@ -1052,8 +1052,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateEffectOnAbilityModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateEffectOnAbilityModel)((object[])this.m)[i + start];
-                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateEffectOnAbilityModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateEffectOnAbilityModel)this.m[i + start];
+                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[this.br.ReadInt32()];
                 o.randomRotation = this.br.ReadBoolean();
                 o.centerEffect = this.br.ReadBoolean();
                 o.destroyOnEnd = this.br.ReadBoolean();
@@ -1070,10 +1070,10 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateSoundOnAbilityModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateSoundOnAbilityModel)((object[])this.m)[i + start];
-                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.heroSound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.heroSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateSoundOnAbilityModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Abilities.Behaviors.CreateSoundOnAbilityModel)this.m[i + start];
+                o.sound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.heroSound = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.heroSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -1085,7 +1085,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel o = (Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel o = (Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel)this.m[i + start];
             }
         }
 
@@ -1097,7 +1097,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_FilterModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Filters.FilterMoabModel o = (Il2CppAssets.Scripts.Models.Towers.Filters.FilterMoabModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Filters.FilterMoabModel o = (Il2CppAssets.Scripts.Models.Towers.Filters.FilterMoabModel)this.m[i + start];
                 o.flip = this.br.ReadBoolean();
             }
         }
@@ -1110,7 +1110,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_ProjectileBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorWithOverlayModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorWithOverlayModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorWithOverlayModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.ProjectileBehaviorWithOverlayModel)this.m[i + start];
                 o.overlayType = this.br.ReadBoolean() ? null : this.br.ReadString();
             }
         }
@@ -1129,8 +1129,8 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo multiplier = t.GetField("multiplier", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.SlowModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.SlowModel)((object[])this.m)[i + start];
-                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.SlowModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.SlowModel)this.m[i + start];
+                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[this.br.ReadInt32()];
                 o.layers = this.br.ReadInt32();
                 o.overlayLayer = this.br.ReadInt32();
                 o.glueLevel = this.br.ReadInt32();
@@ -1158,7 +1158,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_ProjectileBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.DamageModifierModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.DamageModifierModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.DamageModifierModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.DamageModifierModel)this.m[i + start];
             }
         }
 
@@ -1171,7 +1171,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_DamageModifierModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageUpPerAbilityActivateModifierModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageUpPerAbilityActivateModifierModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageUpPerAbilityActivateModifierModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.DamageUpPerAbilityActivateModifierModel)this.m[i + start];
             }
         }
 
@@ -1183,7 +1183,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponBehaviorModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.WeaponBehaviorModel)this.m[i + start];
             }
         }
 
@@ -1195,7 +1195,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_WeaponBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.DamageUpPerAbilityActivateModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.DamageUpPerAbilityActivateModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.DamageUpPerAbilityActivateModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.DamageUpPerAbilityActivateModel)this.m[i + start];
                 o.abilityName = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.percentPerAbility = this.br.ReadSingle();
                 o.activationMax = this.br.ReadInt32();
@@ -1210,7 +1210,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.AddFreeTowerAfterRoundsModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.AddFreeTowerAfterRoundsModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.AddFreeTowerAfterRoundsModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.AddFreeTowerAfterRoundsModel)this.m[i + start];
                 o.towerId = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.rounds = this.br.ReadInt32();
             }
@@ -1228,7 +1228,7 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo Count = t.GetField("Count", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.ArcEmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.ArcEmissionModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.ArcEmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.ArcEmissionModel)this.m[i + start];
                 o.angle = this.br.ReadSingle();
                 o.offset = this.br.ReadSingle();
                 o.useProjectileRotation = this.br.ReadBoolean();
@@ -1246,7 +1246,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_ArcEmissionModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.RandomArcEmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.RandomArcEmissionModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.RandomArcEmissionModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Emissions.RandomArcEmissionModel)this.m[i + start];
                 o.randomAngle = this.br.ReadSingle();
                 o.startOffset = this.br.ReadSingle();
             }
@@ -1260,7 +1260,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_FilterModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Filters.FilterInvisibleModel o = (Il2CppAssets.Scripts.Models.Towers.Filters.FilterInvisibleModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Filters.FilterInvisibleModel o = (Il2CppAssets.Scripts.Models.Towers.Filters.FilterInvisibleModel)this.m[i + start];
                 o.isActive = this.br.ReadBoolean();
                 o.ignoreBroadPhase = this.br.ReadBoolean();
             }
@@ -1278,7 +1278,7 @@ namespace UltimateCrosspathing.Loaders
             FieldInfo lifespan = t.GetField("lifespan", bindFlags);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.TravelStraitModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.TravelStraitModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.TravelStraitModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.TravelStraitModel)this.m[i + start];
                 speed.SetValue(o, this.br.ReadSingle().ToIl2Cpp());
                 lifespan.SetValue(o, this.br.ReadSingle().ToIl2Cpp());
             }
@@ -1292,8 +1292,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_ProjectileBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.ProjectileFilterModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.ProjectileFilterModel)((object[])this.m)[i + start];
-                o.filters = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel>)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.ProjectileFilterModel o = (Il2CppAssets.Scripts.Models.Towers.Projectiles.Behaviors.ProjectileFilterModel)this.m[i + start];
+                o.filters = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel>)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -1305,7 +1305,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackBehaviorModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackBehaviorModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.AttackBehaviorModel)this.m[i + start];
             }
         }
 
@@ -1317,7 +1317,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AttackBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.RotateToTargetModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.RotateToTargetModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.RotateToTargetModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.RotateToTargetModel)this.m[i + start];
                 o.onlyRotateDuringThrow = this.br.ReadBoolean();
                 o.useThrowMarkerHeight = this.br.ReadBoolean();
                 o.rotateOnlyOnThrow = this.br.ReadBoolean();
@@ -1336,8 +1336,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AttackBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.AttackFilterModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.AttackFilterModel)((object[])this.m)[i + start];
-                o.filters = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel>)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.AttackFilterModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.AttackFilterModel)this.m[i + start];
+                o.filters = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Towers.Filters.FilterModel>)this.m[this.br.ReadInt32()];
             }
         }
 
@@ -1351,7 +1351,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TargetSupplierModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetCamoModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetCamoModel)this.m[i + start];
                 o.cantPrioritiseCamoOverride = this.br.ReadBoolean();
             }
         }
@@ -1364,7 +1364,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AttackBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetSupplierModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetSupplierModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetSupplierModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetSupplierModel)this.m[i + start];
                 o.isOnSubTower = this.br.ReadBoolean();
             }
         }
@@ -1378,7 +1378,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TargetCamoModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetFirstPrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetFirstPrioCamoModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetFirstPrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetFirstPrioCamoModel)this.m[i + start];
                 o.isSelectable = this.br.ReadBoolean();
             }
         }
@@ -1388,7 +1388,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TargetCamoModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetLastPrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetLastPrioCamoModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetLastPrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetLastPrioCamoModel)this.m[i + start];
                 o.isSelectable = this.br.ReadBoolean();
             }
         }
@@ -1398,7 +1398,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TargetCamoModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetClosePrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetClosePrioCamoModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetClosePrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetClosePrioCamoModel)this.m[i + start];
                 o.isSelectable = this.br.ReadBoolean();
             }
         }
@@ -1408,7 +1408,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TargetCamoModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetStrongPrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetStrongPrioCamoModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetStrongPrioCamoModel o = (Il2CppAssets.Scripts.Models.Towers.Behaviors.Attack.Behaviors.TargetStrongPrioCamoModel)this.m[i + start];
                 o.isSelectable = this.br.ReadBoolean();
             }
         }
@@ -1422,8 +1422,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_WeaponBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.EjectEffectModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.EjectEffectModel)((object[])this.m)[i + start];
-                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.EjectEffectModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.EjectEffectModel)this.m[i + start];
+                o.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)this.m[this.br.ReadInt32()];
                 o.lifespan = this.br.ReadSingle();
                 o.fullscreen = (Il2CppAssets.Scripts.Models.Effects.Fullscreen)this.br.ReadInt32();
                 o.rotateToWeapon = this.br.ReadBoolean();
@@ -1442,17 +1442,17 @@ namespace UltimateCrosspathing.Loaders
             Set_v_WeaponBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.CreateSoundOnProjectileCreatedModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.CreateSoundOnProjectileCreatedModel)((object[])this.m)[i + start];
-                o.sound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound4 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.sound5 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.altSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.altSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.altSound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.altSound4 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
-                o.altSound5 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)((object[])this.m)[this.br.ReadInt32()];
+                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.CreateSoundOnProjectileCreatedModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.CreateSoundOnProjectileCreatedModel)this.m[i + start];
+                o.sound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound4 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.sound5 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.altSound1 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.altSound2 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.altSound3 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.altSound4 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
+                o.altSound5 = (Il2CppAssets.Scripts.Models.Audio.SoundModel)this.m[this.br.ReadInt32()];
                 o.type = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.altType = this.br.ReadBoolean() ? null : this.br.ReadString();
                 o.projectileId = this.br.ReadBoolean() ? null : this.br.ReadString();
@@ -1467,7 +1467,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_WeaponBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; ++i)
             {
-                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.WeaponRateMinModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.WeaponRateMinModel)((object[])this.m)[i + start];
+                Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.WeaponRateMinModel o = (Il2CppAssets.Scripts.Models.Towers.Weapons.Behaviors.WeaponRateMinModel)this.m[i + start];
                 o.min = this.br.ReadSingle();
             }
         }
@@ -1616,7 +1616,7 @@ namespace UltimateCrosspathing.Loaders
                     UnityEngine.Debug.Assert(this.br.BaseStream.Position == this.br.BaseStream.Length);
                     // The cast throws if that slot does not hold a TowerModel, and index 0 returns
                     // null.
-                    return (Il2CppAssets.Scripts.Models.Towers.TowerModel)((object[])this.m)[tM];
+                    return (Il2CppAssets.Scripts.Models.Towers.TowerModel)this.m[tM];
                 }
             }
         }

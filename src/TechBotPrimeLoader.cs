@@ -91,13 +91,13 @@ namespace UltimateCrosspathing.Loaders
                 // This cast throws if the slot holds an array of a different element type, so the
                 // type argument of each LinkArray call must match the CreateArraySet call that
                 // made that array.
-                Il2CppReferenceArray<T> val = (Il2CppReferenceArray<T>)((object[])m)[index];
+                Il2CppReferenceArray<T> val = (Il2CppReferenceArray<T>)m[index];
                 for (int j = 0; j < val.Length; j++)
                 {
                     // Elements are written into the existing array object, so every model that
                     // already points to this array during the Set passes sees the filled contents.
                     // An element index of 0 leaves that position null.
-                    val[j] = (T)((object[])m)[br.ReadInt32()];
+                    val[j] = (T)m[br.ReadInt32()];
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace UltimateCrosspathing.Loaders
             for (int i = 0; i < num; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppSystem.Collections.Generic.List<T> val = (Il2CppSystem.Collections.Generic.List<T>)((object[])m)[index];
+                Il2CppSystem.Collections.Generic.List<T> val = (Il2CppSystem.Collections.Generic.List<T>)m[index];
                 // Capacity serves as the item count: CreateListSet built the list with the stored
                 // count as its capacity and it is still empty here, so adding exactly that many
                 // items fills it without triggering growth. Example: capacity 3 reads three
@@ -121,7 +121,7 @@ namespace UltimateCrosspathing.Loaders
                 {
                     // Add is required rather than indexed assignment, because the list starts with
                     // Count 0 and the indexer would throw on every position.
-                    val.Add((T)((object[])m)[br.ReadInt32()]);
+                    val.Add((T)m[br.ReadInt32()]);
                 }
             }
         }
@@ -136,13 +136,13 @@ namespace UltimateCrosspathing.Loaders
             for (int i = 0; i < num; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> val = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)((object[])m)[index];
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> val = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m[index];
                 int num2 = br.ReadInt32();
                 for (int j = 0; j < num2; j++)
                 {
                     string key = br.ReadString();
                     int index2 = br.ReadInt32();
-                    val[key] = (T)((object[])m)[index2];
+                    val[key] = (T)m[index2];
                 }
             }
         }
@@ -156,12 +156,12 @@ namespace UltimateCrosspathing.Loaders
             for (int i = 0; i < num; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> val = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)((object[])m)[index];
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> val = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m[index];
                 int num2 = br.ReadInt32();
                 for (int j = 0; j < num2; j++)
                 {
                     var index2 = br.ReadInt32();
-                    var value = (T)((object[])m)[index2];
+                    var value = (T)m[index2];
                     // Two values that share a name land on the same key, and the later one
                     // replaces the earlier.
                     val[value.name] = value;
@@ -178,13 +178,13 @@ namespace UltimateCrosspathing.Loaders
             for (int i = 0; i < num; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> val = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)((object[])m)[index];
+                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> val = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m[index];
                 int num2 = br.ReadInt32();
                 for (int j = 0; j < num2; j++)
                 {
                     string key = br.ReadString();
                     int index2 = br.ReadInt32();
-                    val[key] = (T)((object[])m)[index2];
+                    val[key] = (T)m[index2];
                 }
             }
         }
@@ -198,12 +198,12 @@ namespace UltimateCrosspathing.Loaders
             for (int i = 0; i < num; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> val = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)((object[])m)[index];
+                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> val = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m[index];
                 int num2 = br.ReadInt32();
                 for (int j = 0; j < num2; j++)
                 {
                     var index2 = br.ReadInt32();
-                    var value = (T)((object[])m)[index2];
+                    var value = (T)m[index2];
                     val[value.name] = value;
                 }
             }
@@ -227,7 +227,7 @@ namespace UltimateCrosspathing.Loaders
                 {
                     array[j] = br.ReadInt32();
                 }
-                ((object[])m)[mIndex++] = array;
+                m[mIndex++] = array;
             }
         }
         /// <summary>
@@ -249,7 +249,7 @@ namespace UltimateCrosspathing.Loaders
                         ? br.ReadString()
                         : null;
                 }
-                ((object[])m)[mIndex++] = array;
+                m[mIndex++] = array;
             }
         }
         /// <summary>
@@ -273,7 +273,7 @@ namespace UltimateCrosspathing.Loaders
                         isActionable = br.ReadBoolean()
                     };
                 }
-                ((object[])m)[mIndex++] = array;
+                m[mIndex++] = array;
             }
         }
         /// <summary>
@@ -294,7 +294,7 @@ namespace UltimateCrosspathing.Loaders
                     // through unchanged.
                     array[j] = (AreaType)br.ReadInt32();
                 }
-                ((object[])m)[mIndex++] = array;
+                m[mIndex++] = array;
             }
         }
 
@@ -307,7 +307,7 @@ namespace UltimateCrosspathing.Loaders
             var c = br.ReadInt32();
             for (int i = 0; i < c; i++)
             {
-                ((object[])m)[mIndex++] = new Il2CppReferenceArray<T>(br.ReadInt32());
+                m[mIndex++] = new Il2CppReferenceArray<T>(br.ReadInt32());
             }
         }
         /// <summary>
@@ -319,7 +319,7 @@ namespace UltimateCrosspathing.Loaders
             var c = br.ReadInt32();
             for (int i = 0; i < c; i++)
             {
-                ((object[])m)[mIndex++] = new Il2CppSystem.Collections.Generic.List<T>(br.ReadInt32());
+                m[mIndex++] = new Il2CppSystem.Collections.Generic.List<T>(br.ReadInt32());
             }
         }
         /// <summary>
@@ -331,7 +331,7 @@ namespace UltimateCrosspathing.Loaders
             var c = br.ReadInt32();
             for (int i = 0; i < c; i++)
             {
-                ((object[])m)[mIndex++] = new Dictionary<K, T>(br.ReadInt32());
+                m[mIndex++] = new Dictionary<K, T>(br.ReadInt32());
             }
         }
         /// <summary>
@@ -343,7 +343,7 @@ namespace UltimateCrosspathing.Loaders
             var c = br.ReadInt32();
             for (int i = 0; i < c; i++)
             {
-                ((object[])m)[mIndex++] = new SerializableDictionary<K, T>(br.ReadInt32());
+                m[mIndex++] = new SerializableDictionary<K, T>(br.ReadInt32());
             }
         }
 
@@ -357,7 +357,7 @@ namespace UltimateCrosspathing.Loaders
             Il2CppSystem.Type type = Il2CppType.Of<T>();
             for (int i = 0; i < num; i++)
             {
-                ((object[])m)[mIndex++] = FormatterServices.GetUninitializedObject(type).Cast<T>();
+                m[mIndex++] = FormatterServices.GetUninitializedObject(type).Cast<T>();
             }
         }
         /// <summary>
@@ -375,7 +375,7 @@ namespace UltimateCrosspathing.Loaders
                 // Cast wraps the raw Il2Cpp object in the managed T wrapper; the casts from the
                 // table in the Set and Link passes depend on finding that wrapper type.
                 T model = FormatterServices.GetUninitializedObject(type).Cast<T>();
-                ((object[])m)[mIndex++] = model;
+                m[mIndex++] = model;
             }
         }
 
@@ -390,7 +390,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                EntityModel @object = (EntityModel)((object[])m)[i + start];
+                EntityModel @object = (EntityModel)m[i + start];
                 // Nullable strings use a flag first: true stores null and reads no string, false
                 // reads the string that follows.
                 @object.baseId = !br.ReadBoolean()
@@ -401,7 +401,7 @@ namespace UltimateCrosspathing.Loaders
                 @object.display = ModContent.CreatePrefabReference(br.ReadString());
                 // The behaviors array may still be empty at this point; LinkArray fills the same
                 // array object later, so the reference stored here stays valid.
-                @object.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])m)[br.ReadInt32()];
+                @object.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)m[br.ReadInt32()];
                 @object.radius = br.ReadSingle();
             }
         }
@@ -414,12 +414,12 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int i = 0; i < count; i++)
             {
-                Il2CppAssets.Scripts.Models.Model @object = (Il2CppAssets.Scripts.Models.Model)((object[])m)[i + start];
+                Il2CppAssets.Scripts.Models.Model @object = (Il2CppAssets.Scripts.Models.Model)m[i + start];
                 @object.runtimeTypeIndex = br.ReadInt32();
                 @object.isTower = br.ReadBoolean();
                 // An index of 0 leaves childDependants null; any other slot must hold a Model list
                 // from CreateListSet, or this cast throws.
-                @object.childDependants = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.Model>)((object[])m)[br.ReadInt32()];
+                @object.childDependants = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.Model>)m[br.ReadInt32()];
                 // Names are interned, so models that carry the same name share one string instance
                 // instead of one copy each.
                 @object._name = !br.ReadBoolean()
@@ -438,7 +438,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TowerModel @object = (TowerModel)((object[])m)[i + start];
+                TowerModel @object = (TowerModel)m[i + start];
                 @object.cost = br.ReadSingle();
                 @object.range = br.ReadSingle();
                 @object.ignoreBlockers = br.ReadBoolean();
@@ -446,7 +446,7 @@ namespace UltimateCrosspathing.Loaders
                 @object.tier = br.ReadInt32();
                 // Tiers resolves to an int array that Read_a_Int32_Array already filled at
                 // creation time.
-                @object.tiers = (Il2CppStructArray<int>)((object[])m)[br.ReadInt32()];
+                @object.tiers = (Il2CppStructArray<int>)m[br.ReadInt32()];
                 // Enum values are stored as ints and cast without a range check.
                 @object.towerSet = (TowerSet)br.ReadInt32();
                 @object.towerTheme = !br.ReadBoolean()
@@ -461,14 +461,14 @@ namespace UltimateCrosspathing.Loaders
                 // The slot holds a managed AreaType[], so it is cast to that type first and then
                 // converted to the Il2Cpp struct array the field expects; a direct cast to the
                 // struct array would fail.
-                @object.areaTypes = (Il2CppStructArray<AreaType>)(AreaType[])((object[])m)[br.ReadInt32()];
+                @object.areaTypes = (Il2CppStructArray<AreaType>)(AreaType[])m[br.ReadInt32()];
                 // The mods array is filled later by LinkArray<ApplyModModel>; only the reference
                 // is stored here.
-                @object.mods = (Il2CppReferenceArray<ApplyModModel>)((object[])m)[br.ReadInt32()];
+                @object.mods = (Il2CppReferenceArray<ApplyModModel>)m[br.ReadInt32()];
                 @object.ignoreTowerForSelection = br.ReadBoolean();
                 // Only the reference is stored here; the footprint's own fields are written by the
                 // circle footprint pass that runs next, on the same object.
-                @object.footprint = (FootprintModel)((object[])m)[br.ReadInt32()];
+                @object.footprint = (FootprintModel)m[br.ReadInt32()];
                 @object.dontDisplayUpgrades = br.ReadBoolean();
                 @object.emoteSpriteSmall = ModContent.CreateSpriteReference(br.ReadString());
                 @object.emoteSpriteLarge = ModContent.CreateSpriteReference(br.ReadString());
@@ -477,14 +477,14 @@ namespace UltimateCrosspathing.Loaders
                 @object.bonusSelectionRadius = br.ReadSingle();
                 // Filled later by LinkArray<UpgradePathModel>, after the upgrade path objects have
                 // their tower and upgrade names.
-                @object.upgrades = (Il2CppReferenceArray<UpgradePathModel>)((object[])m)[br.ReadInt32()];
+                @object.upgrades = (Il2CppReferenceArray<UpgradePathModel>)m[br.ReadInt32()];
                 // AppliedUpgrades resolves to a string array that Read_a_String_Array already
                 // filled.
-                @object.appliedUpgrades = (Il2CppStringArray)((object[])m)[br.ReadInt32()];
-                @object.targetTypes = (Il2CppReferenceArray<TargetType>)((object[])m)[br.ReadInt32()];
+                @object.appliedUpgrades = (Il2CppStringArray)m[br.ReadInt32()];
+                @object.targetTypes = (Il2CppReferenceArray<TargetType>)m[br.ReadInt32()];
                 // A single upgrade path object rather than an array; a stored index of 0 leaves
                 // the tower with no paragon upgrade.
-                @object.paragonUpgrade = (UpgradePathModel)((object[])m)[br.ReadInt32()];
+                @object.paragonUpgrade = (UpgradePathModel)m[br.ReadInt32()];
                 @object.isSubTower = br.ReadBoolean();
                 @object.isBakable = br.ReadBoolean();
                 @object.powerName = !br.ReadBoolean()
@@ -535,7 +535,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                FootprintModel @object = (FootprintModel)((object[])m)[i + start];
+                FootprintModel @object = (FootprintModel)m[i + start];
                 @object.doesntBlockTowerPlacement = br.ReadBoolean();
                 @object.ignoresPlacementCheck = br.ReadBoolean();
                 @object.ignoresTowerOverlap = br.ReadBoolean();
@@ -551,7 +551,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TowerBehaviorModel @object = (TowerBehaviorModel)((object[])m)[i + start];
+                TowerBehaviorModel @object = (TowerBehaviorModel)m[i + start];
             }
         }
         /// <summary>
@@ -563,7 +563,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                Il2CppAssets.Scripts.Models.EntityBehaviorModel @object = (Il2CppAssets.Scripts.Models.EntityBehaviorModel)((object[])m)[i + start];
+                Il2CppAssets.Scripts.Models.EntityBehaviorModel @object = (Il2CppAssets.Scripts.Models.EntityBehaviorModel)m[i + start];
             }
         }
         /// <summary>
@@ -575,7 +575,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_FootprintModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CircleFootprintModel @object = (CircleFootprintModel)((object[])m)[i + start];
+                CircleFootprintModel @object = (CircleFootprintModel)m[i + start];
                 @object.radius = br.ReadSingle();
             }
         }
@@ -589,7 +589,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                UpgradePathModel @object = (UpgradePathModel)((object[])m)[i + start];
+                UpgradePathModel @object = (UpgradePathModel)m[i + start];
                 @object.tower = !br.ReadBoolean()
                         ? br.ReadString()
                         : null;
@@ -607,7 +607,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                PowerProTowerModel @object = (PowerProTowerModel)((object[])m)[i + start];
+                PowerProTowerModel @object = (PowerProTowerModel)m[i + start];
                 @object.powerId = !br.ReadBoolean()
                         ? br.ReadString()
                         : null;
@@ -623,8 +623,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateEffectOnSellModel @object = (CreateEffectOnSellModel)((object[])m)[i + start];
-                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[br.ReadInt32()];
+                CreateEffectOnSellModel @object = (CreateEffectOnSellModel)m[i + start];
+                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[br.ReadInt32()];
             }
         }
 
@@ -638,7 +638,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                Il2CppAssets.Scripts.Models.Effects.EffectModel @object = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[i + start];
+                Il2CppAssets.Scripts.Models.Effects.EffectModel @object = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[i + start];
                 @object.assetId = ModContent.CreatePrefabReference(br.ReadString());
                 @object.scale = br.ReadSingle();
                 @object.lifespan = br.ReadSingle();
@@ -661,8 +661,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateEffectOnPlaceModel @object = (CreateEffectOnPlaceModel)((object[])m)[i + start];
-                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[br.ReadInt32()];
+                CreateEffectOnPlaceModel @object = (CreateEffectOnPlaceModel)m[i + start];
+                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[br.ReadInt32()];
                 @object.createOnAirUnit = br.ReadBoolean();
             }
         }
@@ -675,7 +675,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                PlayAnimationIndexModel @object = (PlayAnimationIndexModel)((object[])m)[i + start];
+                PlayAnimationIndexModel @object = (PlayAnimationIndexModel)m[i + start];
                 @object.placeAnimation = br.ReadInt32();
                 @object.upgradeAnimation = br.ReadInt32();
             }
@@ -690,19 +690,19 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateSoundOnTowerPlaceModel @object = (CreateSoundOnTowerPlaceModel)((object[])m)[i + start];
-                @object.sound1 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound2 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.waterSound1 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.waterSound2 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.heroSound1 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.heroSound2 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.reactSound1 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.reactSoundAlt1 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.reactSound2 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.reactSoundAlt2 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.reactSound3 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.reactSoundAlt3 = (SoundModel)((object[])m)[br.ReadInt32()];
+                CreateSoundOnTowerPlaceModel @object = (CreateSoundOnTowerPlaceModel)m[i + start];
+                @object.sound1 = (SoundModel)m[br.ReadInt32()];
+                @object.sound2 = (SoundModel)m[br.ReadInt32()];
+                @object.waterSound1 = (SoundModel)m[br.ReadInt32()];
+                @object.waterSound2 = (SoundModel)m[br.ReadInt32()];
+                @object.heroSound1 = (SoundModel)m[br.ReadInt32()];
+                @object.heroSound2 = (SoundModel)m[br.ReadInt32()];
+                @object.reactSound1 = (SoundModel)m[br.ReadInt32()];
+                @object.reactSoundAlt1 = (SoundModel)m[br.ReadInt32()];
+                @object.reactSound2 = (SoundModel)m[br.ReadInt32()];
+                @object.reactSoundAlt2 = (SoundModel)m[br.ReadInt32()];
+                @object.reactSound3 = (SoundModel)m[br.ReadInt32()];
+                @object.reactSoundAlt3 = (SoundModel)m[br.ReadInt32()];
                 // The three type and skin pairs alternate in the stream: type1, skin1, type2,
                 // skin2, type3, skin3.
                 @object.towerType1 = !br.ReadBoolean()
@@ -736,7 +736,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                SoundModel @object = (SoundModel)((object[])m)[i + start];
+                SoundModel @object = (SoundModel)m[i + start];
                 @object.assetId = ModContent.CreateAudioClipReference(br.ReadString());
             }
         }
@@ -749,8 +749,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateSoundOnSellModel @object = (CreateSoundOnSellModel)((object[])m)[i + start];
-                @object.sound = (SoundModel)((object[])m)[br.ReadInt32()];
+                CreateSoundOnSellModel @object = (CreateSoundOnSellModel)m[i + start];
+                @object.sound = (SoundModel)m[br.ReadInt32()];
             }
         }
 
@@ -762,16 +762,16 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateSoundOnUpgradeModel @object = (CreateSoundOnUpgradeModel)((object[])m)[i + start];
-                @object.sound = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound1 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound2 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound3 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound4 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound5 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound6 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound7 = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.sound8 = (SoundModel)((object[])m)[br.ReadInt32()];
+                CreateSoundOnUpgradeModel @object = (CreateSoundOnUpgradeModel)m[i + start];
+                @object.sound = (SoundModel)m[br.ReadInt32()];
+                @object.sound1 = (SoundModel)m[br.ReadInt32()];
+                @object.sound2 = (SoundModel)m[br.ReadInt32()];
+                @object.sound3 = (SoundModel)m[br.ReadInt32()];
+                @object.sound4 = (SoundModel)m[br.ReadInt32()];
+                @object.sound5 = (SoundModel)m[br.ReadInt32()];
+                @object.sound6 = (SoundModel)m[br.ReadInt32()];
+                @object.sound7 = (SoundModel)m[br.ReadInt32()];
+                @object.sound8 = (SoundModel)m[br.ReadInt32()];
             }
         }
 
@@ -784,8 +784,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateEffectOnUpgradeModel @object = (CreateEffectOnUpgradeModel)((object[])m)[i + start];
-                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[br.ReadInt32()];
+                CreateEffectOnUpgradeModel @object = (CreateEffectOnUpgradeModel)m[i + start];
+                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[br.ReadInt32()];
                 @object.createOnAirUnit = br.ReadBoolean();
             }
         }
@@ -799,8 +799,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechAmbushBotSpawnerModel @object = (TechAmbushBotSpawnerModel)((object[])m)[i + start];
-                @object.tower = (TowerModel)((object[])m)[br.ReadInt32()];
+                TechAmbushBotSpawnerModel @object = (TechAmbushBotSpawnerModel)m[i + start];
+                @object.tower = (TowerModel)m[br.ReadInt32()];
                 @object.withinTowerRange = br.ReadBoolean();
                 @object.targetDisplay = ModContent.CreatePrefabReference(br.ReadString());
                 @object.targetDisplayInvalid = ModContent.CreatePrefabReference(br.ReadString());
@@ -819,7 +819,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                SavedSubTowerModel @object = (SavedSubTowerModel)((object[])m)[i + start];
+                SavedSubTowerModel @object = (SavedSubTowerModel)m[i + start];
             }
         }
 
@@ -831,7 +831,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                IgnoreAllMutatorsTowerModel @object = (IgnoreAllMutatorsTowerModel)((object[])m)[i + start];
+                IgnoreAllMutatorsTowerModel @object = (IgnoreAllMutatorsTowerModel)m[i + start];
             }
         }
 
@@ -850,7 +850,7 @@ namespace UltimateCrosspathing.Loaders
             var field_2 = fields_0.GetField("cooldown", bindFlags);
             for (int i = 0; i < count; i++)
             {
-                AbilityModel @object = (AbilityModel)((object[])m)[i + start];
+                AbilityModel @object = (AbilityModel)m[i + start];
                 @object.modelName = !br.ReadBoolean()
                         ? br.ReadString()
                         : null;
@@ -863,7 +863,7 @@ namespace UltimateCrosspathing.Loaders
                 @object.icon = ModContent.CreateSpriteReference(br.ReadString());
                 // The ability's behaviors resolve to a Model array filled later by
                 // LinkArray<Model>.
-                @object.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])m)[br.ReadInt32()];
+                @object.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)m[br.ReadInt32()];
                 @object.activateOnPreLeak = br.ReadBoolean();
                 @object.activateOnLeak = br.ReadBoolean();
                 @object.addedViaUpgrade = !br.ReadBoolean()
@@ -907,7 +907,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                AbilityBehaviorModel @object = (AbilityBehaviorModel)((object[])m)[i + start];
+                AbilityBehaviorModel @object = (AbilityBehaviorModel)m[i + start];
             }
         }
 
@@ -919,7 +919,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                AmbushTechModel @object = (AmbushTechModel)((object[])m)[i + start];
+                AmbushTechModel @object = (AmbushTechModel)m[i + start];
                 @object.displayPath = ModContent.CreatePrefabReference(br.ReadString());
                 @object.radius = br.ReadSingle();
             }
@@ -933,10 +933,10 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateSoundOnAbilityModel @object = (CreateSoundOnAbilityModel)((object[])m)[i + start];
-                @object.sound = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.heroSound = (SoundModel)((object[])m)[br.ReadInt32()];
-                @object.heroSound2 = (SoundModel)((object[])m)[br.ReadInt32()];
+                CreateSoundOnAbilityModel @object = (CreateSoundOnAbilityModel)m[i + start];
+                @object.sound = (SoundModel)m[br.ReadInt32()];
+                @object.heroSound = (SoundModel)m[br.ReadInt32()];
+                @object.heroSound2 = (SoundModel)m[br.ReadInt32()];
             }
         }
 
@@ -949,7 +949,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_Model_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                DisplayModel @object = (DisplayModel)((object[])m)[i + start];
+                DisplayModel @object = (DisplayModel)m[i + start];
                 @object.display = ModContent.CreatePrefabReference(br.ReadString());
                 @object.layer = br.ReadInt32();
                 // Arguments are evaluated left to right, so the three floats are read as x, y,
@@ -958,7 +958,7 @@ namespace UltimateCrosspathing.Loaders
                 @object.scale = br.ReadSingle();
                 @object.ignoreRotation = br.ReadBoolean();
                 // AnimationChanges is resolved by slot; a stored index of 0 leaves it null.
-                @object.animationChanges = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.GenericBehaviors.AnimationChange>)((object[])m)[br.ReadInt32()];
+                @object.animationChanges = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.GenericBehaviors.AnimationChange>)m[br.ReadInt32()];
                 @object.delayedReveal = br.ReadSingle();
                 // Category takes 16 bits in the stream, unlike the other enums in this loader
                 // which take 32.
@@ -978,21 +978,21 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechBotLinkModel @object = (TechBotLinkModel)((object[])m)[i + start];
+                TechBotLinkModel @object = (TechBotLinkModel)m[i + start];
                 @object.selectionObjectPath = ModContent.CreatePrefabReference(br.ReadString());
                 @object.isSelectableGameObject = ModContent.CreatePrefabReference(br.ReadString());
                 @object.activateSound = ModContent.CreateAudioClipReference(br.ReadString());
                 @object.confirmSound = ModContent.CreateAudioClipReference(br.ReadString());
                 // Slot of the effect shown on an activated tower; the travel effect is resolved
                 // the same way a few reads later.
-                @object.activatedTowerAbilityEffectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[br.ReadInt32()];
+                @object.activatedTowerAbilityEffectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[br.ReadInt32()];
                 @object.lineDisplayPath = ModContent.CreatePrefabReference(br.ReadString());
                 @object.lineDotOffset = br.ReadSingle();
                 @object.lineDotSpacing = br.ReadSingle();
                 @object.activateAnimationState = br.ReadInt32();
                 @object.linkAnimationState = br.ReadInt32();
                 @object.idleAnimationState = br.ReadInt32();
-                @object.travelEffectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[br.ReadInt32()];
+                @object.travelEffectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[br.ReadInt32()];
                 @object.travelEffectSpeed = br.ReadSingle();
                 @object.ambushTechActive = br.ReadBoolean();
                 @object.linkedTowerMax = br.ReadInt32();
@@ -1009,8 +1009,8 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                CreateEffectOnAbilityModel @object = (CreateEffectOnAbilityModel)((object[])m)[i + start];
-                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)((object[])m)[br.ReadInt32()];
+                CreateEffectOnAbilityModel @object = (CreateEffectOnAbilityModel)m[i + start];
+                @object.effectModel = (Il2CppAssets.Scripts.Models.Effects.EffectModel)m[br.ReadInt32()];
                 @object.randomRotation = br.ReadBoolean();
                 @object.centerEffect = br.ReadBoolean();
                 @object.destroyOnEnd = br.ReadBoolean();
@@ -1027,7 +1027,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechBotUnlinkModel @object = (TechBotUnlinkModel)((object[])m)[i + start];
+                TechBotUnlinkModel @object = (TechBotUnlinkModel)m[i + start];
             }
         }
 
@@ -1041,13 +1041,13 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                AttackModel @object = (AttackModel)((object[])m)[i + start];
-                @object.weapons = (Il2CppReferenceArray<WeaponModel>)((object[])m)[br.ReadInt32()];
-                @object.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)((object[])m)[br.ReadInt32()];
+                AttackModel @object = (AttackModel)m[i + start];
+                @object.weapons = (Il2CppReferenceArray<WeaponModel>)m[br.ReadInt32()];
+                @object.behaviors = (Il2CppReferenceArray<Il2CppAssets.Scripts.Models.Model>)m[br.ReadInt32()];
                 @object.range = br.ReadSingle();
                 // The cast to the base TargetSupplierModel accepts either the ambush points or the
                 // no-ambush settings object from the table.
-                @object.targetProvider = (TargetSupplierModel)((object[])m)[br.ReadInt32()];
+                @object.targetProvider = (TargetSupplierModel)m[br.ReadInt32()];
                 @object.offsetX = br.ReadSingle();
                 @object.offsetY = br.ReadSingle();
                 @object.offsetZ = br.ReadSingle();
@@ -1071,7 +1071,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AttackBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TargetSupplierModel @object = (TargetSupplierModel)((object[])m)[i + start];
+                TargetSupplierModel @object = (TargetSupplierModel)m[i + start];
                 @object.isOnSubTower = br.ReadBoolean();
             }
         }
@@ -1085,7 +1085,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_EntityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                AttackBehaviorModel @object = (AttackBehaviorModel)((object[])m)[i + start];
+                AttackBehaviorModel @object = (AttackBehaviorModel)m[i + start];
             }
         }
 
@@ -1101,7 +1101,7 @@ namespace UltimateCrosspathing.Loaders
             var field_0 = fields_0.GetField("lineDelay", bindFlags);
             for (int i = 0; i < count; i++)
             {
-                AmbushPointsSettingModel @object = (AmbushPointsSettingModel)((object[])m)[i + start];
+                AmbushPointsSettingModel @object = (AmbushPointsSettingModel)m[i + start];
                 @object.isSelectable = br.ReadBoolean();
                 @object.pointSwitchDistance = br.ReadSingle();
                 @object.pointSwitchDistanceSquared = br.ReadSingle();
@@ -1125,7 +1125,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TargetSupplierModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                NoAmbushSettingModel @object = (NoAmbushSettingModel)((object[])m)[i + start];
+                NoAmbushSettingModel @object = (NoAmbushSettingModel)m[i + start];
                 @object.isSelectable = br.ReadBoolean();
             }
         }
@@ -1139,7 +1139,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechLinkCooldownScaleModel @object = (TechLinkCooldownScaleModel)((object[])m)[i + start];
+                TechLinkCooldownScaleModel @object = (TechLinkCooldownScaleModel)m[i + start];
                 @object.isUnique = br.ReadBoolean();
                 @object.abilityCooldownSpeedScale = br.ReadSingle();
                 @object.mutatorPriority = br.ReadInt32();
@@ -1155,7 +1155,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechLinkActivateRadiusModel @object = (TechLinkActivateRadiusModel)((object[])m)[i + start];
+                TechLinkActivateRadiusModel @object = (TechLinkActivateRadiusModel)m[i + start];
                 @object.cooldownReductionTimer = br.ReadSingle();
                 @object.cooldownReductionChance = br.ReadSingle();
                 @object.cooldownReductionAmount = br.ReadSingle();
@@ -1171,7 +1171,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_TowerBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechBotTriggerToggleModel @object = (TechBotTriggerToggleModel)((object[])m)[i + start];
+                TechBotTriggerToggleModel @object = (TechBotTriggerToggleModel)m[i + start];
             }
         }
 
@@ -1183,7 +1183,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                ActivateTechBotModel @object = (ActivateTechBotModel)((object[])m)[i + start];
+                ActivateTechBotModel @object = (ActivateTechBotModel)m[i + start];
             }
         }
 
@@ -1196,7 +1196,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechLinkAbilityProjectileDamageModel @object = (TechLinkAbilityProjectileDamageModel)((object[])m)[i + start];
+                TechLinkAbilityProjectileDamageModel @object = (TechLinkAbilityProjectileDamageModel)m[i + start];
                 @object.isUnique = br.ReadBoolean();
                 @object.abilityDamageModifier = br.ReadSingle();
                 @object.mutatorPriority = br.ReadInt32();
@@ -1212,7 +1212,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechLinkTriggerUnlinkedAbilityModel @object = (TechLinkTriggerUnlinkedAbilityModel)((object[])m)[i + start];
+                TechLinkTriggerUnlinkedAbilityModel @object = (TechLinkTriggerUnlinkedAbilityModel)m[i + start];
                 @object.isUnique = br.ReadBoolean();
                 @object.displayPath = ModContent.CreatePrefabReference(br.ReadString());
             }
@@ -1227,7 +1227,7 @@ namespace UltimateCrosspathing.Loaders
             Set_v_AbilityBehaviorModel_Fields(start, count);
             for (int i = 0; i < count; i++)
             {
-                TechLinkActivateTowerDamageModel @object = (TechLinkActivateTowerDamageModel)((object[])m)[i + start];
+                TechLinkActivateTowerDamageModel @object = (TechLinkActivateTowerDamageModel)m[i + start];
                 @object.isUnique = br.ReadBoolean();
                 @object.abilityDamageModifier = br.ReadSingle();
                 @object.mutatorPriority = br.ReadInt32();
@@ -1355,7 +1355,7 @@ namespace UltimateCrosspathing.Loaders
                     UnityEngine.Debug.Assert(br.BaseStream.Position == br.BaseStream.Length);
                     // The cast to TowerModel throws if the final slot holds any other type, and a
                     // stored index of 0 would return null.
-                    return (TowerModel)((object[])m)[return_index];
+                    return (TowerModel)m[return_index];
                 }
             }
         }
