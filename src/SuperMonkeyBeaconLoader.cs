@@ -43,7 +43,7 @@ namespace UltimateCrosspathing.Loaders
         /// lookups of fields that the setters write through FieldInfo.SetValue rather than by plain
         /// assignment.
         /// </summary>
-        const Il2CppSystem.Reflection.BindingFlags bindFlags = (Il2CppSystem.Reflection.BindingFlags)(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+        const BindingFlags bindFlags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
         /// Resource name of the bytes this loader decodes.
