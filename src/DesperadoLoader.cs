@@ -383,8 +383,7 @@ public class DesperadoLoader : ModByteLoader<TowerModel>
         var type = Il2CppType.Of<T>();
         for (int j = 0; j < n; j++)
         {
-            var y = FormatterServices.GetUninitializedObject(type).Cast<T>();
-            m![mIndex++] = y;
+            m![mIndex++] = FormatterServices.GetUninitializedObject(type).Cast<T>();
         }
     }
 

@@ -330,8 +330,7 @@ namespace UltimateCrosspathing.Loaders
             Il2CppSystem.Type t = Il2CppInterop.Runtime.Il2CppType.Of<T>();
             for (int i = 0; i < c; ++i)
             {
-                T o = Il2CppSystem.Runtime.Serialization.FormatterServices.GetUninitializedObject(t).Cast<T>();
-                this.m[this.mIndex++] = o;
+                this.m[this.mIndex++] = Il2CppSystem.Runtime.Serialization.FormatterServices.GetUninitializedObject(t).Cast<T>();
             }
         }
 

@@ -218,7 +218,7 @@ namespace UltimateCrosspathing.Loaders
         private void Read_a_Int32_Array()
         {
             var array_count = br.ReadInt32();
-            for (int _ = array_count, i = 0; i < _; i++)
+            for (int i = 0; i < array_count; i++)
             {
                 var count = br.ReadInt32();
                 // A length of 0 gives an empty array and consumes no further ints.
@@ -237,7 +237,7 @@ namespace UltimateCrosspathing.Loaders
         private void Read_a_String_Array()
         {
             var array_count = br.ReadInt32();
-            for (int _ = array_count, i = 0; i < _; i++)
+            for (int i = 0; i < array_count; i++)
             {
                 var count = br.ReadInt32();
                 var array = new Il2CppStringArray(count);
@@ -259,7 +259,7 @@ namespace UltimateCrosspathing.Loaders
         private void Read_a_TargetType_Array()
         {
             var array_count = br.ReadInt32();
-            for (int _ = array_count, i = 0; i < _; i++)
+            for (int i = 0; i < array_count; i++)
             {
                 var count = br.ReadInt32();
                 var array = new Il2CppReferenceArray<TargetType>(count);
@@ -284,7 +284,7 @@ namespace UltimateCrosspathing.Loaders
         private void Read_a_AreaType_Array()
         {
             var array_count = br.ReadInt32();
-            for (int _ = array_count, i = 0; i < _; i++)
+            for (int i = 0; i < array_count; i++)
             {
                 var count = br.ReadInt32();
                 AreaType[] array = new AreaType[count];
@@ -374,8 +374,7 @@ namespace UltimateCrosspathing.Loaders
             {
                 // Cast wraps the raw Il2Cpp object in the managed T wrapper; the casts from the
                 // table in the Set and Link passes depend on finding that wrapper type.
-                T model = FormatterServices.GetUninitializedObject(type).Cast<T>();
-                m[mIndex++] = model;
+                m[mIndex++] = FormatterServices.GetUninitializedObject(type).Cast<T>();
             }
         }
 
