@@ -84,20 +84,20 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void LinkArray<T>() where T : Il2CppObjectBase
         {
-            int num = br.ReadInt32();
-            for (int i = 0; i < num; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 int index = br.ReadInt32();
                 // This cast throws if the slot holds an array of a different element type, so the
                 // type argument of each LinkArray call must match the CreateArraySet call that
                 // made that array.
-                Il2CppReferenceArray<T> val = (Il2CppReferenceArray<T>)m[index];
-                for (int j = 0; j < val.Length; j++)
+                Il2CppReferenceArray<T> array = (Il2CppReferenceArray<T>)m[index];
+                for (int j = 0; j < array.Length; j++)
                 {
                     // Elements are written into the existing array object, so every model that
                     // already points to this array during the Set passes sees the filled contents.
                     // An element index of 0 leaves that position null.
-                    val[j] = (T)m[br.ReadInt32()];
+                    array[j] = (T)m[br.ReadInt32()];
                 }
             }
         }
@@ -107,21 +107,21 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void LinkList<T>() where T : Il2CppObjectBase
         {
-            int num = br.ReadInt32();
-            for (int i = 0; i < num; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppSystem.Collections.Generic.List<T> val = (Il2CppSystem.Collections.Generic.List<T>)m[index];
+                Il2CppSystem.Collections.Generic.List<T> list = (Il2CppSystem.Collections.Generic.List<T>)m[index];
                 // Capacity serves as the item count: CreateListSet built the list with the stored
                 // count as its capacity and it is still empty here, so adding exactly that many
                 // items fills it without triggering growth. Example: capacity 3 reads three
                 // indices and ends with Count 3. A list made with capacity 0 reads nothing and
                 // stays empty.
-                for (int j = 0; j < val.Capacity; j++)
+                for (int j = 0; j < list.Capacity; j++)
                 {
                     // Add is required rather than indexed assignment, because the list starts with
                     // Count 0 and the indexer would throw on every position.
-                    val.Add((T)m[br.ReadInt32()]);
+                    list.Add((T)m[br.ReadInt32()]);
                 }
             }
         }
@@ -132,17 +132,17 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void LinkDictionary<T>() where T : Il2CppObjectBase
         {
-            int num = br.ReadInt32();
-            for (int i = 0; i < num; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> val = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m[index];
-                int num2 = br.ReadInt32();
-                for (int j = 0; j < num2; j++)
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> dictionary = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m[index];
+                int entryCount = br.ReadInt32();
+                for (int j = 0; j < entryCount; j++)
                 {
                     string key = br.ReadString();
-                    int index2 = br.ReadInt32();
-                    val[key] = (T)m[index2];
+                    int valueIndex = br.ReadInt32();
+                    dictionary[key] = (T)m[valueIndex];
                 }
             }
         }
@@ -152,19 +152,19 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void LinkModelDictionary<T>() where T : Il2CppAssets.Scripts.Models.Model
         {
-            int num = br.ReadInt32();
-            for (int i = 0; i < num; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> val = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m[index];
-                int num2 = br.ReadInt32();
-                for (int j = 0; j < num2; j++)
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> dictionary = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m[index];
+                int entryCount = br.ReadInt32();
+                for (int j = 0; j < entryCount; j++)
                 {
-                    var index2 = br.ReadInt32();
-                    var value = (T)m[index2];
+                    var valueIndex = br.ReadInt32();
+                    var value = (T)m[valueIndex];
                     // Two values that share a name land on the same key, and the later one
                     // replaces the earlier.
-                    val[value.name] = value;
+                    dictionary[value.name] = value;
                 }
             }
         }
@@ -174,17 +174,17 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void LinkSerializableDictionary<T>() where T : Il2CppObjectBase
         {
-            int num = br.ReadInt32();
-            for (int i = 0; i < num; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> val = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m[index];
-                int num2 = br.ReadInt32();
-                for (int j = 0; j < num2; j++)
+                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> dictionary = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m[index];
+                int entryCount = br.ReadInt32();
+                for (int j = 0; j < entryCount; j++)
                 {
                     string key = br.ReadString();
-                    int index2 = br.ReadInt32();
-                    val[key] = (T)m[index2];
+                    int valueIndex = br.ReadInt32();
+                    dictionary[key] = (T)m[valueIndex];
                 }
             }
         }
@@ -194,17 +194,17 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void LinkModelSerializableDictionary<T>() where T : Il2CppAssets.Scripts.Models.Model
         {
-            int num = br.ReadInt32();
-            for (int i = 0; i < num; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 int index = br.ReadInt32();
-                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> val = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m[index];
-                int num2 = br.ReadInt32();
-                for (int j = 0; j < num2; j++)
+                Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> dictionary = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m[index];
+                int entryCount = br.ReadInt32();
+                for (int j = 0; j < entryCount; j++)
                 {
-                    var index2 = br.ReadInt32();
-                    var value = (T)m[index2];
-                    val[value.name] = value;
+                    var valueIndex = br.ReadInt32();
+                    var value = (T)m[valueIndex];
+                    dictionary[value.name] = value;
                 }
             }
         }
@@ -353,9 +353,9 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void Create_Records<T>() where T : Il2CppObjectBase
         {
-            int num = br.ReadInt32();
+            int count = br.ReadInt32();
             Il2CppSystem.Type type = Il2CppType.Of<T>();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 m[mIndex++] = FormatterServices.GetUninitializedObject(type).Cast<T>();
             }
@@ -368,9 +368,9 @@ namespace UltimateCrosspathing.Loaders
         /// </summary>
         private void Create_Model_Records<T>() where T : Il2CppAssets.Scripts.Models.Model
         {
-            int num = br.ReadInt32();
+            int count = br.ReadInt32();
             Il2CppSystem.Type type = Il2CppType.Of<T>();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 // Cast wraps the raw Il2Cpp object in the managed T wrapper; the casts from the
                 // table in the Set and Link passes depend on finding that wrapper type.
@@ -843,10 +843,10 @@ namespace UltimateCrosspathing.Loaders
         private void Set_v_AbilityModel_Fields(int start, int count)
         {
             Set_v_TowerBehaviorModel_Fields(start, count);
-            var fields_0 = Il2CppType.Of<AbilityModel>();
-            var field_0 = fields_0.GetField("cooldownSpeedScale", bindFlags);
-            var field_1 = fields_0.GetField("animationOffset", bindFlags);
-            var field_2 = fields_0.GetField("cooldown", bindFlags);
+            var type = Il2CppType.Of<AbilityModel>();
+            var cooldownSpeedScaleField = type.GetField("cooldownSpeedScale", bindFlags);
+            var animationOffsetField = type.GetField("animationOffset", bindFlags);
+            var cooldownField = type.GetField("cooldown", bindFlags);
             for (int i = 0; i < count; i++)
             {
                 AbilityModel @object = (AbilityModel)m[i + start];
@@ -891,9 +891,9 @@ namespace UltimateCrosspathing.Loaders
                 @object.isHidden = br.ReadBoolean();
                 // ToIl2Cpp turns the float into the Il2Cpp object form that SetValue takes. The
                 // three SetValue calls must keep this order, since each consumes the next float.
-                field_0.SetValue(@object, br.ReadSingle().ToIl2Cpp());
-                field_1.SetValue(@object, br.ReadSingle().ToIl2Cpp());
-                field_2.SetValue(@object, br.ReadSingle().ToIl2Cpp());
+                cooldownSpeedScaleField.SetValue(@object, br.ReadSingle().ToIl2Cpp());
+                animationOffsetField.SetValue(@object, br.ReadSingle().ToIl2Cpp());
+                cooldownField.SetValue(@object, br.ReadSingle().ToIl2Cpp());
             }
         }
 
@@ -1096,8 +1096,8 @@ namespace UltimateCrosspathing.Loaders
         private void Set_v_AmbushPointsSettingModel_Fields(int start, int count)
         {
             Set_v_TargetSupplierModel_Fields(start, count);
-            var fields_0 = Il2CppType.Of<AmbushPointsSettingModel>();
-            var field_0 = fields_0.GetField("lineDelay", bindFlags);
+            var type = Il2CppType.Of<AmbushPointsSettingModel>();
+            var lineDelayField = type.GetField("lineDelay", bindFlags);
             for (int i = 0; i < count; i++)
             {
                 AmbushPointsSettingModel @object = (AmbushPointsSettingModel)m[i + start];
@@ -1112,7 +1112,7 @@ namespace UltimateCrosspathing.Loaders
                 @object.lineDisplay = ModContent.CreatePrefabReference(br.ReadString());
                 // LineDelay is the final float of each object's block; ToIl2Cpp turns it into the
                 // form SetValue takes.
-                field_0.SetValue(@object, br.ReadSingle().ToIl2Cpp());
+                lineDelayField.SetValue(@object, br.ReadSingle().ToIl2Cpp());
             }
         }
 
