@@ -138,9 +138,8 @@ public class DesperadoLoader : ModByteLoader<TowerModel>
         {
             int i = br.ReadInt32();
             var D = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m![i];
-            // The local is named m_ so it does not hide the table m used in the same loop.
-            int m_ = br.ReadInt32();
-            for (int k = 0; k < m_; k++)
+            int entryCount = br.ReadInt32();
+            for (int k = 0; k < entryCount; k++)
             {
                 string s = br.ReadString();
                 int index = br.ReadInt32();
@@ -164,8 +163,8 @@ public class DesperadoLoader : ModByteLoader<TowerModel>
         {
             int i = br.ReadInt32();
             var D = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)m![i];
-            int m_ = br.ReadInt32();
-            for (int k = 0; k < m_; k++)
+            int entryCount = br.ReadInt32();
+            for (int k = 0; k < entryCount; k++)
             {
                 int index = br.ReadInt32();
                 var y = (T)(m[index]);
@@ -187,8 +186,8 @@ public class DesperadoLoader : ModByteLoader<TowerModel>
         {
             int i = br.ReadInt32();
             var D = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m![i];
-            int m_ = br.ReadInt32();
-            for (int k = 0; k < m_; k++)
+            int entryCount = br.ReadInt32();
+            for (int k = 0; k < entryCount; k++)
             {
                 string s = br.ReadString();
                 int index = br.ReadInt32();
@@ -209,8 +208,8 @@ public class DesperadoLoader : ModByteLoader<TowerModel>
         {
             int i = br.ReadInt32();
             var D = (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)m![i];
-            int m_ = br.ReadInt32();
-            for (int k = 0; k < m_; k++)
+            int entryCount = br.ReadInt32();
+            for (int k = 0; k < entryCount; k++)
             {
                 int index = br.ReadInt32();
                 var y = (T)(m[index]);

@@ -65,10 +65,10 @@ namespace UltimateCrosspathing.Loaders
             // then follow it in the stream.
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
-                int m = this.br.ReadInt32();
+                int index = this.br.ReadInt32();
                 // The cast throws if the slot holds a different array type. That is the usual
                 // symptom of creation order and stream order drifting apart.
-                Il2CppReferenceArray<T> a = (Il2CppReferenceArray<T>)this.m[m];
+                Il2CppReferenceArray<T> a = (Il2CppReferenceArray<T>)this.m[index];
                 for (int j = 0; j < a.Length; ++j)
                 {
                     // Each element is cast to T. Index 0 gives null, and a slot holding an object
@@ -88,8 +88,8 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
-                int m = this.br.ReadInt32();
-                Il2CppSystem.Collections.Generic.List<T> a = (Il2CppSystem.Collections.Generic.List<T>)this.m[m];
+                int index = this.br.ReadInt32();
+                Il2CppSystem.Collections.Generic.List<T> a = (Il2CppSystem.Collections.Generic.List<T>)this.m[index];
 
                 // Capacity is read again on every pass. The loop depends on it staying at its
                 // creation value while the list fills up to that size.
@@ -108,16 +108,16 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
-                int m = this.br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)this.m[m];
+                int index = this.br.ReadInt32();
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)this.m[index];
 
                 // The entry count is read per dictionary and counted down, so a count of zero or
                 // less reads no pairs.
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
                     string key = this.br.ReadString();
-                    int val = this.br.ReadInt32();
-                    d[key] = (T)this.m[val];
+                    int valueIndex = this.br.ReadInt32();
+                    d[key] = (T)this.m[valueIndex];
                 }
             }
         }
@@ -132,13 +132,13 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
-                int m = this.br.ReadInt32();
-                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)this.m[m];
+                int index = this.br.ReadInt32();
+                Il2CppSystem.Collections.Generic.Dictionary<string, T> d = (Il2CppSystem.Collections.Generic.Dictionary<string, T>)this.m[index];
 
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
-                    int val = this.br.ReadInt32();
-                    T mdl = (T)this.m[val];
+                    int valueIndex = this.br.ReadInt32();
+                    T mdl = (T)this.m[valueIndex];
                     d[mdl.name] = mdl;
                 }
             }
@@ -152,15 +152,15 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
-                int m = this.br.ReadInt32();
+                int index = this.br.ReadInt32();
                 Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> d = 
-                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)this.m[m];
+                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)this.m[index];
 
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
                     string key = this.br.ReadString();
-                    int val = this.br.ReadInt32();
-                    d[key] = (T)this.m[val];
+                    int valueIndex = this.br.ReadInt32();
+                    d[key] = (T)this.m[valueIndex];
                 }
             }
         }
@@ -173,14 +173,14 @@ namespace UltimateCrosspathing.Loaders
         {
             for (int c = this.br.ReadInt32(), i = 0; i < c; ++i)
             {
-                int m = this.br.ReadInt32();
+                int index = this.br.ReadInt32();
                 Il2CppNinjaKiwi.Common.SerializableDictionary<string, T> d = 
-                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)this.m[m];
+                    (Il2CppNinjaKiwi.Common.SerializableDictionary<string, T>)this.m[index];
 
                 for (int j = this.br.ReadInt32(); j > 0; --j)
                 {
-                    int val = this.br.ReadInt32();
-                    T mdl = (T)this.m[val];
+                    int valueIndex = this.br.ReadInt32();
+                    T mdl = (T)this.m[valueIndex];
                     d[mdl.name] = mdl;
                 }
             }
