@@ -31,7 +31,7 @@ namespace UltimateCrosspathing.Loaders
         /// to the reader that the using block has disposed, so no helper can be called on its own
         /// afterwards.
         /// </summary>
-        System.IO.BinaryReader br = null;
+        System.IO.BinaryReader br = null!;
         /// <summary>
         /// Next free table slot. Because it starts at 1, slot 0 is never filled and stays null, so
         /// a reference index of 0 in the stream decodes to null in every field and link. Example:

@@ -55,7 +55,7 @@ namespace UltimateCrosspathing.Loaders
         /// Assigned at the start of Load and read by every helper. The reader it holds is disposed
         /// when Load's using block ends, so no helper can be called on its own outside Load.
         /// </summary>
-        BinaryReader br = null;
+        BinaryReader br = null!;
         /// <summary>
         /// Next free slot in the object table. It starts at 1, so slot 0 is never written by any
         /// creation step, and a stored index of 0 gives null to the field or element it feeds, for
