@@ -1481,11 +1481,11 @@ namespace UltimateCrosspathing.Loaders
             // The stream and reader are disposed when Load returns or throws.
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes))
             {
-                using (System.IO.BinaryReader __br = new System.IO.BinaryReader(ms))
+                using (System.IO.BinaryReader reader = new System.IO.BinaryReader(ms))
                 {
                     // Helpers read from br rather than taking the reader as a parameter, so it
                     // must be set before any of them runs.
-                    this.br = __br;
+                    this.br = reader;
                     // The table size comes first and must cover the highest slot, including the
                     // unused slot 0. Example: 120 objects need a size of at least 121, or a store
                     // or lookup goes out of range.
