@@ -1609,13 +1609,13 @@ namespace UltimateCrosspathing.Loaders
                     this.LinkList<Il2CppAssets.Scripts.Models.Model>();
 
                     // The last value in the stream is the slot of the tower to return.
-                    int tM = this.br.ReadInt32();
+                    int mainModelIndex = this.br.ReadInt32();
                     // Checks that no bytes remain. A mismatch is reported through Unity's
                     // assertion logging and the method still returns.
                     UnityEngine.Debug.Assert(this.br.BaseStream.Position == this.br.BaseStream.Length);
                     // The cast throws if that slot does not hold a TowerModel, and index 0 returns
                     // null.
-                    return (Il2CppAssets.Scripts.Models.Towers.TowerModel)this.m[tM];
+                    return (Il2CppAssets.Scripts.Models.Towers.TowerModel)this.m[mainModelIndex];
                 }
             }
         }
