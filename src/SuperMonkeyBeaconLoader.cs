@@ -1036,8 +1036,8 @@ namespace UltimateCrosspathing.Loaders
                 // lists, so this index must resolve to a null slot for the cast to pass.
                 o.animationChanges = (Il2CppSystem.Collections.Generic.List<Il2CppAssets.Scripts.Models.GenericBehaviors.AnimationChange>)this.m[this.br.ReadInt32()];
                 o.delayedReveal = this.br.ReadSingle();
-                // category is stored as two bytes and widened to int before the enum cast.
-                o.category = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayCategory)(int)this.br.ReadUInt16();
+                // category is stored as two bytes and cast straight to the enum.
+                o.category = (Il2CppAssets.Scripts.Models.GenericBehaviors.DisplayCategory)this.br.ReadUInt16();
                 o.isAnimationPaused = this.br.ReadBoolean();
                 o.lockDisplayDelayModification = this.br.ReadBoolean();
             }
